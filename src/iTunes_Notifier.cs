@@ -51,6 +51,18 @@ namespace iTunes
 		private MenuItem menuItem_About;
 		private int finalWidth;
 
+		public trackNotifyWindow()
+		{
+			InitializeComponent();
+			finalWidth = Width;
+			finalHeight = Height;
+			// The designer checks Slide and Normal, so those are in use at start.
+			animateStyle = AnimateStyle.Slide;
+			animateSpeed = AnimateSpeed.Normal;
+			iTunesInterface = new interfaceClass();
+			iTunesInterface.OnPlayerPlayEvent += new PlayerPlayEventHandler(this.ShowTrackInfo);
+		}
+
 		/// <summary>
 		/// Clean up any resources being used.
 		/// </summary>
@@ -578,7 +590,7 @@ namespace iTunes
 					{
 						if(Opacity < maxOpacity)
 						{
-							Opacity += .1;
+							Opacity = Math.Min(Opacity + .1, maxOpacity);
 						}
 					}
 					break;
@@ -713,6 +725,8 @@ namespace iTunes
 
 		private void notifyiTunesMenu_Exit_Click(object sender, System.EventArgs e)
 		{
+			// Exit does not dispose this window, so its tray icon is taken down first.
+			this.notifyiTunes.Visible = false;
 			Application.Exit();
 		}
 

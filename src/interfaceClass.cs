@@ -7,6 +7,12 @@ namespace iTunes
 	{
 		private iTunesAppClass iTunesCOM; 
 		private PlayerPlayEventHandler PlayerPlayEvent;
+
+		public interfaceClass()
+		{
+			iTunesCOM = new iTunesAppClass();
+			iTunesCOM.OnPlayerPlayEvent += new _IiTunesEvents_OnPlayerPlayEventEventHandler(this.PlayerPlayEvent_EventHandler);
+		}
 		
 		public void play()
 		{
