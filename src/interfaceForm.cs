@@ -31,6 +31,12 @@ namespace iTunes
 			iTunesInterface.OnPlayerPlayEvent += new PlayerPlayEventHandler(this.ShowTrackInfo);
 		}
 
+		[STAThread]
+		static void Main()
+		{
+			Application.Run(new interfaceForm());
+		}
+
 		/// <summary>
 		/// Clean up any resources being used.
 		/// </summary>
@@ -181,7 +187,9 @@ namespace iTunes
 
 		private void cmiExit_Click(object sender, EventArgs e)
 		{
-			// Exit closes all open forms and stops every message loop in this application.
+			// Exit closes all open forms and stops every message loop in this application; the tray
+			// icon is taken down first, as closing does not dispose it.
+			this.notifyiTunes.Visible = false;
 			Application.Exit();
 		}
 
@@ -189,6 +197,7 @@ namespace iTunes
 		{
 			System.Windows.Forms.Form frm = new System.Windows.Forms.Form();
 			frm.Text = "EVENT TEST";
+			frm.Show();
 		}
     
 		#endregion
