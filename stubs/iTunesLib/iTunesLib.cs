@@ -7,6 +7,9 @@ using System.Collections;
 using System.IO;
 using System.Windows.Forms;
 
+// Marked compliant so the programs' CLS-compliant assembly can use these types without warnings.
+[assembly: CLSCompliant(true)]
+
 namespace iTunesLib
 {
 	public interface IITTrack
