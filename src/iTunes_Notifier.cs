@@ -725,7 +725,7 @@ namespace iTunes
 
 		private void notifyiTunesMenu_Exit_Click(object sender, System.EventArgs e)
 		{
-			// Exit does not dispose this window, so its tray icon is taken down first.
+			// A tray icon still up when the program ends makes its finalizer fail under Mono.
 			this.notifyiTunes.Visible = false;
 			Application.Exit();
 		}

@@ -187,8 +187,8 @@ namespace iTunes
 
 		private void cmiExit_Click(object sender, EventArgs e)
 		{
-			// Exit closes all open forms and stops every message loop in this application; the tray
-			// icon is taken down first, as closing does not dispose it.
+			// Exit closes all open forms and stops every message loop in this application. A tray
+			// icon still up when the program ends makes its finalizer fail under Mono.
 			this.notifyiTunes.Visible = false;
 			Application.Exit();
 		}
