@@ -20,6 +20,11 @@ namespace iTunes.Tests
 			return new string[] { Ui.Get<Label>(window, "lblTrackName").Text, Ui.Get<Label>(window, "lblTrackArtist").Text, Ui.Get<Label>(window, "lblTrackAlbum").Text };
 		}
 
+		static bool[] Checks(Form window, string menu, params string[] items)
+		{
+			return items.Select(item => Ui.Get<MenuItem>(window, "menuItem_Animation_" + menu + "_" + item).Checked).ToArray();
+		}
+
 		static Point Corner()
 		{
 			Rectangle area = SystemInformation.WorkingArea;
@@ -97,7 +102,7 @@ namespace iTunes.Tests
 			Rectangle area = SystemInformation.WorkingArea;
 
 			// Slide, checked at start: starts under the working area with no height, then rises.
-			Assert.True(Ui.Checked(window, "menuItem_Animation_Style_Slide"));
+			Assert.Equal(new bool[] { false, true, false }, Checks(window, "Style", "Fade", "Slide", "None"));
 			Ui.Click(window, "menuItem_About");
 			Assert.Equal(new Point(area.Right - 292, area.Bottom), window.Location);
 			// Mono keeps a window at least 2 px high.
@@ -105,7 +110,7 @@ namespace iTunes.Tests
 			Assert.True(Ui.Pump(() => window.Location == Corner() && window.Height == 86));
 
 			Ui.Click(window, "menuItem_Animation_Style_Fade");
-			Assert.Equal(new bool[] { true, false, false }, new bool[] { Ui.Checked(window, "menuItem_Animation_Style_Fade"), Ui.Checked(window, "menuItem_Animation_Style_Slide"), Ui.Checked(window, "menuItem_Animation_Style_None") });
+			Assert.Equal(new bool[] { true, false, false }, Checks(window, "Style", "Fade", "Slide", "None"));
 			Ui.Click(window, "menuItem_About");
 			Assert.Equal(0, window.Opacity);
 			Assert.Equal(Corner(), window.Location);
@@ -114,7 +119,7 @@ namespace iTunes.Tests
 			Assert.False(Ui.Pump(() => window.Opacity > 0.8, 500));
 
 			Ui.Click(window, "menuItem_Animation_Style_None");
-			Assert.Equal(new bool[] { false, false, true }, new bool[] { Ui.Checked(window, "menuItem_Animation_Style_Fade"), Ui.Checked(window, "menuItem_Animation_Style_Slide"), Ui.Checked(window, "menuItem_Animation_Style_None") });
+			Assert.Equal(new bool[] { false, false, true }, Checks(window, "Style", "Fade", "Slide", "None"));
 			Ui.Click(window, "menuItem_About");
 			Assert.Equal(0.8, window.Opacity);
 			Assert.Equal(Corner(), window.Location);
@@ -130,17 +135,17 @@ namespace iTunes.Tests
 			Timer animateTimer = Ui.Get<Timer>(window, "animateTimer");
 
 			// Normal, checked at start: a bottom slide steps every 5 ms times 2.
-			Assert.True(Ui.Checked(window, "menuItem_Animation_Speed_Normal"));
+			Assert.Equal(new bool[] { false, true, false }, Checks(window, "Speed", "Slow", "Normal", "Fast"));
 			Ui.Click(window, "menuItem_About");
 			Assert.Equal(10, animateTimer.Interval);
 
 			Ui.Click(window, "menuItem_Animation_Speed_Slow");
-			Assert.Equal(new bool[] { true, false, false }, new bool[] { Ui.Checked(window, "menuItem_Animation_Speed_Slow"), Ui.Checked(window, "menuItem_Animation_Speed_Normal"), Ui.Checked(window, "menuItem_Animation_Speed_Fast") });
+			Assert.Equal(new bool[] { true, false, false }, Checks(window, "Speed", "Slow", "Normal", "Fast"));
 			Ui.Click(window, "menuItem_About");
 			Assert.Equal(20, animateTimer.Interval);
 
 			Ui.Click(window, "menuItem_Animation_Speed_Fast");
-			Assert.Equal(new bool[] { false, false, true }, new bool[] { Ui.Checked(window, "menuItem_Animation_Speed_Slow"), Ui.Checked(window, "menuItem_Animation_Speed_Normal"), Ui.Checked(window, "menuItem_Animation_Speed_Fast") });
+			Assert.Equal(new bool[] { false, false, true }, Checks(window, "Speed", "Slow", "Normal", "Fast"));
 			Ui.Click(window, "menuItem_About");
 			Assert.Equal(5, animateTimer.Interval);
 

@@ -48,11 +48,6 @@ namespace iTunes.Tests
 			Get<MenuItem>(form, name).PerformClick();
 		}
 
-		public static bool Checked(object form, string name)
-		{
-			return Get<MenuItem>(form, name).Checked;
-		}
-
 		/// <summary>
 		/// Runs the form's message loop until its menu item ends it; false when it is still running
 		/// after five seconds.
