@@ -308,7 +308,8 @@ namespace iTunes
 
 		/// <summary>
 		/// For a Slide show the window starts at zero size along its travel axis and grows each
-		/// tick; hiding starts at full size. Other styles always use the full size.
+		/// tick; hiding starts at full size. Other styles, and Top, which has no slide yet, always
+		/// use the full size.
 		/// </summary>
 		private void setSize()
 		{
@@ -330,7 +331,7 @@ namespace iTunes
 							break;
 						case TaskBarLocation.Top:
 							Width = finalWidth;
-							Height = 0; 
+							Height = finalHeight; 
 							break;
 						case TaskBarLocation.Left:
 							Width = 0;

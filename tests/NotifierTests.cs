@@ -1,6 +1,8 @@
+using System;
 using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -108,6 +110,11 @@ namespace iTunes.Tests
 			// Mono keeps a window at least 2 px high.
 			Assert.InRange(window.Height, 0, 2);
 			Assert.True(Ui.Pump(() => window.Location == Corner() && window.Height == 86));
+			// A taskbar at the top has no slide: the pop-up shows at full height.
+			FieldInfo tbLocation = typeof(trackNotifyWindow).GetField("tbLocation", BindingFlags.Instance | BindingFlags.NonPublic);
+			tbLocation.SetValue(window, Enum.Parse(tbLocation.FieldType, "Top"));
+			typeof(trackNotifyWindow).GetMethod("setSize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, null);
+			Assert.Equal(86, window.Height);
 
 			Ui.Click(window, "menuItem_Animation_Style_Fade");
 			Assert.Equal(new bool[] { true, false, false }, Checks(window, "Style", "Fade", "Slide", "None"));
