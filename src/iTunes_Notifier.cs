@@ -661,7 +661,7 @@ namespace iTunes
 					{
 						if(animateDirection == AnimateDirection.Hiding)
 						{
-							if(Width > minOpacity)
+							if(Width > 0)
 							{
 								Width -= 2;
 							}
