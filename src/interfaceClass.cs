@@ -50,11 +50,8 @@ namespace iTunes
 		}
 		public void PlayerPlayEvent_EventHandler(object iTrack)
 		{
-			IITTrack track;
 			// The argument must be an IITTrack; anything else throws InvalidCastException.
-			track = (IITTrack)iTrack;
-			System.EventArgs Ea = new System.EventArgs();
-			PlayerPlayEvent(this, Ea, track);
+			PlayerPlayEvent(this, new System.EventArgs(), (IITTrack)iTrack);
 		}
 	}
 }
